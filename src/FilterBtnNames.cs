@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class FilterBtnNames : MonoBehaviour {
+
+	public string names;
+}

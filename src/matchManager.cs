@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class matchManager : MonoBehaviour {
+	public GameObject[] countrys;
+	public GameObject winTeam;
+}
