@@ -36,7 +36,7 @@ public class Bet_Tournement_detailFuncs : MonoBehaviour {
 		}
 		
 		// data 입력..
-		if( mode == Bet_Tournement_sceneManager.MODE.SESCOND_GROUP )
+		if( mode == Bet_Tournement_sceneManager.MODE.ROUND_OF_16 )
 		{
 			print("here");
 			
@@ -80,7 +80,7 @@ public class Bet_Tournement_detailFuncs : MonoBehaviour {
 		
 
 		// Qf, sf..
-		if( mode != Bet_Tournement_sceneManager.MODE.SESCOND_GROUP )
+		if( mode != Bet_Tournement_sceneManager.MODE.ROUND_OF_16 )
 		{
 			int index = 0;
 			for(int i=0; i<nowMatchs.Length; i++)
@@ -115,7 +115,7 @@ public class Bet_Tournement_detailFuncs : MonoBehaviour {
 		
 		// Move these objects
 		yield return null;
-		if(mode == Bet_Tournement_sceneManager.MODE.SESCOND_GROUP)
+		if(mode == Bet_Tournement_sceneManager.MODE.ROUND_OF_16)
 		{
 			for(int i=0; i<nowMatchs.Length; i++)
 			{

@@ -75,6 +75,7 @@ public class sceneManager_Result : MonoBehaviour {
 			
 			user_money += winMoney;
 			if(winMoney > 10000) {
+				yield return StartCoroutine(Update_Ranking(user_money.ToString()));
 			}
 			
 			if(is_error == false) {
@@ -101,6 +102,7 @@ public class sceneManager_Result : MonoBehaviour {
 		
 			user_money += winMoney;
 			if(winMoney > 10000) {
+				yield return StartCoroutine(Update_Ranking(user_money.ToString()));
 			}
 			
 			if(is_error == false) {
