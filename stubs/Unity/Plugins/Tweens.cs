@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum LeanTweenType { notUsed, linear, easeInSine, easeOutSine, easeInOutSine, easeInQuad, easeOutQuad, easeInOutQuad, easeInExpo, easeOutExpo, easeInOutExpo }
+public enum LeanTweenType { linear, easeInSine, easeOutSine, easeInOutSine, easeInExpo, easeOutExpo }
 
 public class LTDescr
 {
@@ -22,12 +22,8 @@ public class LTDescr
 			case LeanTweenType.easeInSine: return 1 - (float)Math.Cos(t * Math.PI / 2);
 			case LeanTweenType.easeOutSine: return (float)Math.Sin(t * Math.PI / 2);
 			case LeanTweenType.easeInOutSine: return (float)(1 - Math.Cos(Math.PI * t)) / 2;
-			case LeanTweenType.easeInQuad: return t * t;
-			case LeanTweenType.easeOutQuad: return t * (2 - t);
-			case LeanTweenType.easeInOutQuad: return t < 0.5f ? 2 * t * t : 1 - 2 * (1 - t) * (1 - t);
 			case LeanTweenType.easeInExpo: return t <= 0 ? 0 : (float)Math.Pow(2, 10 * t - 10);
 			case LeanTweenType.easeOutExpo: return t >= 1 ? 1 : 1 - (float)Math.Pow(2, -10 * t);
-			case LeanTweenType.easeInOutExpo: return t <= 0 ? 0 : t >= 1 ? 1 : t < 0.5f ? (float)Math.Pow(2, 20 * t - 10) / 2 : (2 - (float)Math.Pow(2, -20 * t + 10)) / 2;
 			default: return t;
 		}
 	}
