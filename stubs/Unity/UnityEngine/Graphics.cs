@@ -80,13 +80,11 @@ namespace UnityEngine
 		{
 			get { return new[] { new WebCamDevice { name = "Front camera", isFrontFacing = true }, new WebCamDevice { name = "Back camera" } }; }
 		}
-		public readonly string deviceName;
 		public bool isPlaying { get; private set; }
 		public float videoRotationAngle { get { return 0; } }
 
 		public WebCamTexture(string deviceName)
 		{
-			this.deviceName = deviceName;
 			string file = Environment.GetEnvironmentVariable("UNITY_WEBCAM_IMAGE");
 			if (string.IsNullOrEmpty(file)) { Allocate(640, 480, new Color(0.5f, 0.5f, 0.5f)); return; }
 			ImageResult img = ImageResult.FromMemory(File.ReadAllBytes(file), StbImageSharp.ColorComponents.RedGreenBlueAlpha);
