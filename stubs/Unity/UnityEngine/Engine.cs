@@ -192,9 +192,9 @@ namespace UnityEngine
 				{
 					h.destroyed = true;
 					foreach (Component c in h.comps) c.destroyed = true;
-					components.RemoveAll(c => c.go == h);
-					objects.Remove(h);
 				}
+				components.RemoveAll(c => c.destroyed);
+				objects.RemoveAll(h => h.destroyed);
 				if (g.transform.parent != null) g.transform.parent.children.Remove(g.transform);
 			}
 			else if (o is Component c)
