@@ -7,7 +7,7 @@ using Xunit;
 
 public class CameraTests
 {
-	static readonly Color skin = new Color(0.9f, 0.6f, 0.4f), blue = new Color(0.2f, 0.3f, 0.8f);
+	static readonly Color skin = new Color(0.9f, 0.6f, 0.4f), blue = new Color(0.2f, 0.3f, 0.8f), green = new Color(0.3f, 0.7f, 0.3f);
 
 	static T Get<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
 	static SceneManager_camera Scene { get { return Get<SceneManager_camera>("SceneManager"); } }
@@ -27,13 +27,13 @@ public class CameraTests
 		Setup.Run(then);
 	}
 
-	// Runs the camera on a photo: left half skin, right half blue.
+	// Runs the camera on a photo: left half skin, right half blue, the top eighth green.
 	static void WithPhoto(Action test)
 	{
 		string photo = Path.Combine(Path.GetTempPath(), "cam-" + Guid.NewGuid().ToString("N") + ".png");
 		Texture2D t = new Texture2D(64, 48);
 		for (int y = 0; y < 48; y++)
-			for (int x = 0; x < 64; x++) t.SetPixel(x, y, x < 32 ? skin : blue);
+			for (int x = 0; x < 64; x++) t.SetPixel(x, y, y >= 42 ? green : x < 32 ? skin : blue);
 		File.WriteAllBytes(photo, t.EncodeToPNG());
 		Environment.SetEnvironmentVariable("UNITY_WEBCAM_IMAGE", photo);
 		try { test(); }
@@ -132,8 +132,12 @@ public class CameraTests
 			ImageResult png = ImageResult.FromMemory(File.ReadAllBytes(files[0]), ColorComponents.RedGreenBlue);
 			Assert.Equal(480, png.Width);
 			Assert.Equal(556, png.Height);
-			int i = (278 * 480 + 100) * 3;
-			Assert.True(Diff(Pic.GetPixel(100, 278), new Color32(png.Data[i], png.Data[i + 1], png.Data[i + 2], 255)) < 0.01f);
+			for (int y = 0; y < 556; y++)
+				for (int x = 0; x < 480; x++)
+				{
+					int i = ((555 - y) * 480 + x) * 3;
+					Assert.True(Diff(Pic.GetPixel(x, y), new Color32(png.Data[i], png.Data[i + 1], png.Data[i + 2], 255)) <= 1 / 255f + 1e-4f, x + "," + y);
+				}
 			Assert.Equal("Picture has been saved in the gallery.", Get<UILabel>("toast").text);
 			Assert.Empty(Engine.errors);
 		});
@@ -170,7 +174,7 @@ public class CameraTests
 		Assert.True(ani.is_stop);
 		Assert.Equal("play", sprite.spriteName);
 		Assert.True(ani.transform.localScale == Vector3.one);
-		Assert.True(ani.transform.localPosition == Vector3.zero);
+		Assert.True(ani.transform.localPosition == new Vector3(0, 24, 0));
 		Assert.Empty(Engine.errors);
 	}
 

@@ -6,6 +6,7 @@ using UnityEngine;
 public class UIWidget : MonoBehaviour
 {
 	public Color color = Color.white;
+	public int width, height;
 	public float alpha { get { return color.a; } set { color.a = value; } }
 }
 

@@ -122,6 +122,7 @@ namespace UnityEngine
 	}
 
 	// The renderer: fills the target with the main textures of the active Renderers, then of the active, enabled UITextures, in creation order.
+	// A UITexture with a size covers its rectangle on the screen: centred at its position, its size scaled by the UI root (854 UI units are the screen height).
 	public class Camera : Behaviour
 	{
 		public RenderTexture targetTexture;
@@ -140,18 +141,26 @@ namespace UnityEngine
 			if (rt == null) return;
 			Array.Fill(rt.pixels, Color.black);
 			foreach (Component c in Engine.components.ToArray())
-				if (c is Renderer r && r.enabled && r.gameObject.activeInHierarchy && !r.gameObject.isPrefab && r.material != null) Draw(rt, r.material.mainTexture, 1);
+				if (c is Renderer r && r.enabled && r.gameObject.activeInHierarchy && !r.gameObject.isPrefab && r.material != null) Draw(rt, r.material.mainTexture, 1, 0, 0, rt.width, rt.height);
 			foreach (Component c in Engine.components.ToArray())
-				if (c is UITexture u && u.enabled && u.gameObject.activeInHierarchy && !u.gameObject.isPrefab) Draw(rt, u.mainTexture, u.alpha);
+				if (c is UITexture u && u.enabled && u.gameObject.activeInHierarchy && !u.gameObject.isPrefab)
+				{
+					if (u.width <= 0 || u.height <= 0) { Draw(rt, u.mainTexture, u.alpha, 0, 0, rt.width, rt.height); continue; }
+					float unit = rt.height / 2f;
+					Vector3 centre = u.transform.position, scale = u.transform.lossyScale;
+					float w = u.width * scale.x * unit, h = u.height * scale.y * unit;
+					Draw(rt, u.mainTexture, u.alpha, rt.width / 2f + centre.x * unit - w / 2, rt.height / 2f + centre.y * unit - h / 2, w, h);
+				}
 		}
 
-		static void Draw(RenderTexture rt, Texture tex, float alpha)
+		// Draws tex over the rectangle left, bottom, w, h of the target: over each pixel whose centre lies in it.
+		static void Draw(RenderTexture rt, Texture tex, float alpha, float left, float bottom, float w, float h)
 		{
 			if (tex == null || tex.destroyed) return;
-			for (int y = 0; y < rt.height; y++)
-				for (int x = 0; x < rt.width; x++)
+			for (int y = Math.Max(0, (int)Math.Ceiling(bottom - 0.5f)); y < rt.height && y + 0.5f < bottom + h; y++)
+				for (int x = Math.Max(0, (int)Math.Ceiling(left - 0.5f)); x < rt.width && x + 0.5f < left + w; x++)
 				{
-					Color s = tex.Sample((x + 0.5f) / rt.width, (y + 0.5f) / rt.height);
+					Color s = tex.Sample((x + 0.5f - left) / w, (y + 0.5f - bottom) / h);
 					float a = s.a * alpha;
 					Color d = rt.pixels[y * rt.width + x];
 					rt.pixels[y * rt.width + x] = new Color(s.r * a + d.r * (1 - a), s.g * a + d.g * (1 - a), s.b * a + d.b * (1 - a), 1);
