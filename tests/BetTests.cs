@@ -262,6 +262,23 @@ public class BetTests
 	}
 
 	[Fact]
+	public void Sound_toggle_starts_off_and_tints_the_chosen_label()
+	{
+		Setup.Fresh();
+		Player.Start("0_Title");
+		ToggleManager sound = GameObject.Find("Sound").GetComponent<ToggleManager>();
+		Assert.False(sound.values);
+		Color green = new Color(0.55f, 0.82f, 0.55f);
+		Setup.Run("click Sound");
+		Assert.Equal(green, sound.labelOn.color);
+		Assert.Equal(Color.white, sound.labelOff.color);
+		Setup.Run("click Sound");
+		Assert.Equal(green, sound.labelOff.color);
+		Assert.Equal(Color.white, sound.labelOn.color);
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
 	public void Escape_and_back_buttons_return_to_the_title()
 	{
 		Setup.Fresh();

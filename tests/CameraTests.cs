@@ -50,6 +50,33 @@ public class CameraTests
 	}
 
 	[Fact]
+	public void MainMakesTheAdsAndUserOnceAndItsButtonsWork()
+	{
+		TextWriter stdout = Console.Out, stderr = Console.Error;
+		StringWriter log = new StringWriter();
+		Console.SetOut(log);
+		Console.SetError(log);
+		try
+		{
+			Setup.Fresh();
+			Setup.WithServer();
+			Player.Start("1_main");
+			Setup.Run("wait 1", "click camera", "wait 1", "click back", "wait 1");
+			Assert.Equal("1_main", Application.loadedLevelName);
+			Assert.Single(UnityEngine.Object.FindObjectsOfType<Admanager>());
+			Assert.Single(UnityEngine.Object.FindObjectsOfType<cartoon_user>());
+			Assert.Single(Regex.Matches(log.ToString(), "AdMob banner smartBanner BottomCenter"));
+			Setup.Run("wait 1", "click gallery", "wait 1");
+			Assert.Contains("AndroidJavaClass com.evergreen.torrotia_android_plugin.plugins.Call_gallery()", log.ToString());
+			Assert.Contains("/phps/cartoon_camera/set_used_plus.php table_name=ui_using_num&item_name=gallery", log.ToString());
+			Setup.Run("click exit");
+			Assert.True(Engine.quit);
+			Assert.Empty(Engine.errors);
+		}
+		finally { Console.SetOut(stdout); Console.SetError(stderr); }
+	}
+
+	[Fact]
 	public void LensSliderWrapsBothWaysAndRemembersTheLens()
 	{
 		ToSelect();

@@ -38,4 +38,28 @@ public class ScriptTests
 		Engine.RunSeconds(1.1f);
 		Assert.All(all, w => Assert.Equal(0f, w.alpha));
 	}
+
+	[Fact]
+	public void JLangObj_picks_the_users_language()
+	{
+		Setup.Fresh();
+		Player.Start("0_Title");
+		Engine.RunSeconds(1);
+		User user = GameObject.Find("0_user").GetComponent<User>();
+		JLangObj lang = new GameObject("lang").AddComponent<JLangObj>();
+		lang.eng = "Start";
+		user.language = User.Language.Korean;
+		Assert.Equal("", lang.GetString());
+		user.language = User.Language.Japanese;
+		Assert.Equal("Start", lang.GetString());
+		lang.jap = "スタート";
+		Assert.Equal("スタート", lang.GetString());
+		lang.kor = "시작";
+		user.language = User.Language.Korean;
+		Assert.Equal("시작", lang.GetString());
+		user.language = User.Language.English;
+		Assert.Equal("Start", lang.GetString());
+		user.language = User.Language.Spanish;
+		Assert.Equal("Start", lang.GetString());
+	}
 }
