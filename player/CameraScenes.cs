@@ -37,8 +37,10 @@ public static class CameraScenes
 		return go;
 	}
 
-	static UITexture Band(UITexture texture)
+	// The band J_capture takes: rows 213 to 768 of the 480x854 screen, centred 64 above the middle; Faceroot sits at 40.
+	static UITexture Band(string name, GameObject faceRoot)
 	{
+		UITexture texture = Build.Add<UITexture>(name, faceRoot, 0, 24);
 		texture.width = 480;
 		texture.height = 556;
 		return texture;
@@ -113,14 +115,13 @@ public static class CameraScenes
 		sm.face_camera = Build.Add<Camera>("face_camera");
 		sm.face_camera.tag = "MainCamera";
 
-		// The taken picture and the effect cover the band J_capture takes: rows 213 to 768 of the 480x854 screen, centred 64 above the middle.
 		GameObject faceRoot = Build.Obj("Faceroot", ui, 0, 40);
-		sm.texture_takenPic = Band(Build.Add<UITexture>("texture_takenPic", faceRoot, 0, 24));
+		sm.texture_takenPic = Band("texture_takenPic", faceRoot);
 		faceAni ani = sm.texture_takenPic.gameObject.AddComponent<faceAni>();
 		ani.startY = -8;
 		ani.endY = 8;
 		ani.enabled = false;
-		sm.texture_effect = Band(Build.Add<UITexture>("texture_effect", faceRoot, 0, 24));
+		sm.texture_effect = Band("texture_effect", faceRoot);
 
 		sm.shutterObj = Build.Sprite("shutter", ui, "shutter").gameObject;
 		sm.camera_loadingObj = Build.Sprite("camera_loading", ui, "cover", 0, 70).gameObject;
