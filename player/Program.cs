@@ -23,8 +23,15 @@ public static class Player
 		Engine.RunFrame();
 	}
 
-	// Runs one command; returns what it prints.
+	// Runs one command, then the first frame of a scene that it loaded, as Unity shows a scene only after its first frame; returns what it prints.
 	public static string Do(string line)
+	{
+		string shown = Run(line);
+		while (Engine.loaded) Engine.RunFrame();
+		return shown;
+	}
+
+	static string Run(string line)
 	{
 		string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0) return "";

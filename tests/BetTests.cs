@@ -49,7 +49,8 @@ public class BetTests
 		Setup.Fresh();
 		PlayerPrefs.SetString("money", "100");
 		Player.Start("0_Title");
-		Assert.Contains("scene 1_select", Setup.Run("wait 2", "click Start", "show Title"));
+		Assert.Contains("scene 1_select", Setup.Run("wait 2", "click Start", "click Right", "show Title"));
+		Assert.Equal(new[] { "no active object Right" }, Engine.errors);	// 1_select has started: its arrows wait half a second
 
 		PlayerPrefs.SetString("money", "99");
 		Engine.Reset();

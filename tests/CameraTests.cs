@@ -17,7 +17,7 @@ public class CameraTests
 	{
 		Setup.Fresh();
 		Player.Start("1_main");
-		Setup.Run("wait 1", "click camera", "wait 1");
+		Setup.Run("wait 1", "click camera");
 	}
 
 	static void ToCamera(params string[] then)

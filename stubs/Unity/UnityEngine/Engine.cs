@@ -18,7 +18,7 @@ namespace UnityEngine
 		internal static double time;
 		internal static long frame;
 		internal static string levelName = "", pendingLevel;
-		public static bool quit;
+		public static bool quit, loaded;
 		public static readonly List<string> errors = new List<string>();
 
 		public static void RegisterScene(string name, Action build) { scenes[name] = build; }
@@ -39,7 +39,7 @@ namespace UnityEngine
 			LeanTween.tweens.Clear();
 			iTween.shakes.Clear();
 			PhysicsWorld.touching.Clear();
-			time = 0; frame = 0; quit = false; levelName = ""; pendingLevel = null;
+			time = 0; frame = 0; quit = false; loaded = false; levelName = ""; pendingLevel = null;
 			PlayerPrefs.values = null;
 			Screen.width = 480; Screen.height = 854;
 			RenderTexture.active = null;
@@ -53,6 +53,7 @@ namespace UnityEngine
 			Action build;
 			if (!scenes.TryGetValue(name, out build)) { LogError("Level '" + name + "' couldn't be loaded"); return; }
 			levelName = name;
+			loaded = true;
 			build();
 		}
 
@@ -65,6 +66,7 @@ namespace UnityEngine
 		{
 			frame++;
 			time += Time.deltaTime;
+			loaded = false;
 			keysDown.Clear();
 			keysDown.UnionWith(keysPressed);
 			keysPressed.Clear();
