@@ -133,7 +133,8 @@ public class Bet_TableManager : MonoBehaviour
 
     /// <summary>
     /// Ranks by the float points, which carry goal tiebreaks. The highest gets 1 and the lowest
-    /// gets 4. On a tie in either loop, the earliest index wins because the comparisons are strict.
+    /// gets 4, picked among the other three. On a tie in either loop, the earliest index wins
+    /// because the comparisons are strict.
     /// </summary>
     private void GetRanking()
     {
@@ -165,9 +166,10 @@ public class Bet_TableManager : MonoBehaviour
         float pointMin=99999;
         int pointMinIndex=0;
         
+        // The top team is left out, so on all-equal points max and min pick different teams.
         for(int i=0;i<4;i++)
         {
-            if(team[i].points<pointMin)
+            if(i!=pointMaxIndex && team[i].points<pointMin)
             {
                 pointMin=team[i].points;
                 pointMinIndex=i;

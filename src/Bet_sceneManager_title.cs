@@ -123,9 +123,10 @@ public class Bet_sceneManager_title : MonoBehaviour {
 			Resources.UnloadUnusedAssets();
 			Application.LoadLevel("6_Ranking");
 		}
-		
-		// The join dialog is shown even when the ranking scene is being loaded.
-		Join.instace.Show();
+		else
+		{
+			Join.instace.Show();
+		}
 		
 		
 		

@@ -57,6 +57,7 @@ public class SceneManager_Ranking : MonoBehaviour {
 			//Go to main
 			Resources.UnloadUnusedAssets();
 			Application.LoadLevel("0_Title");
+			yield break;
 		}
 		www1.Dispose();
 		
@@ -65,6 +66,16 @@ public class SceneManager_Ranking : MonoBehaviour {
 		
 		////////////////////// 가져온 text 읽을 준비
 		ArrayList rankingArray = (ArrayList)NGUIJson.jsonDecode(www2.text);
+		
+		if(rankingArray == null) {
+			progressObj.SetActiveRecursively(false);
+			JToast.instance.SetToast("Network error", 2, new Vector3(0, -200, 0));
+			yield return new WaitForSeconds(2.2f);
+			www2.Dispose();
+			Resources.UnloadUnusedAssets();
+			Application.LoadLevel("0_Title");
+			yield break;
+		}
 		
 		for(int i = 0; i < rankingArray.Count; i++) {
 			Hashtable rankTable = (Hashtable)rankingArray[i];

@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Threading.Tasks;
+using Microsoft.AspNetCore.Builder;
 using UnityEngine;
 using Xunit;
 
@@ -244,7 +246,7 @@ public class BetTests
 	}
 
 	[Fact]
-	public void Ranking_lists_the_players_of_the_server()
+	public async Task Ranking_lists_the_players_of_the_server()
 	{
 		Setup.Fresh();
 		Setup.WithServer();
@@ -254,11 +256,25 @@ public class BetTests
 		PlayerPrefs.SetString("money", "987654321");
 		PlayerPrefs.SetString("country", "Japan");
 		Player.Start("0_Title");
-		string s = Setup.Run("wait 2", "click Rank", "wait 1", "show");
+		Setup.Run("wait 2");
+		GameObject.Find("Rank").SendMessage("OnClick");
+		Assert.False(LeanTween.isTweening(Join.instace.gameObject));	// a joined player is not asked to join
+		string s = Setup.Run("wait 1", "show");
 		Assert.Contains("scene 6_Ranking", s);
 		Assert.Contains("LabelRank: 1.\nLabelNick: " + nick + "\nLabelScore: $ 987654321\n", s);
 		Assert.Contains("LabelMyInfo: Your score is $987654321! Your ranking is 1!! Cheer up!!!", s);
 		Assert.Equal("Japan", GameObject.Find("RankingItem(Clone)").GetComponent<RankingList_Item>().spriteFlag.spriteName);
+		Assert.Empty(Engine.errors);
+
+		// A server that takes the score but fails the list: the network error, then the title.
+		WebApplication scoreOnly = WebApplication.Create(new[] { "--urls", "http://127.0.0.1:0" });
+		scoreOnly.MapPost("/apps/brazil_sim/update_ranking.php", () => "success");
+		await scoreOnly.StartAsync();
+		Environment.SetEnvironmentVariable("UNITY_WWW_HOST", new Uri(scoreOnly.Urls.First()).Authority);
+		Player.Start("0_Title");
+		Assert.Contains("scene 6_Ranking\nLabelMoney: $987,654,321\nToast: Network error", Setup.Run("wait 2", "click Rank", "wait 1", "show"));
+		Assert.Contains("scene 0_Title", Setup.Run("wait 2", "show LabelMoney"));
+		await scoreOnly.StopAsync();
 		Assert.Empty(Engine.errors);
 	}
 
@@ -339,8 +355,8 @@ public class BetTests
 		Bet_TableManager table = GameObject.Find("Table_A").GetComponent<Bet_TableManager>();
 		TeamRecord[] teams = { table.country1.GetComponent<TeamRecord>(), table.country2.GetComponent<TeamRecord>(), table.country3.GetComponent<TeamRecord>(), table.country4.GetComponent<TeamRecord>() };
 		// On equal points the earlier team goes first among the top and middle, and last at the bottom.
-		float[][] points = { new[] { 4f, 4, 1, 7 }, new[] { 7f, 7, 1, 1 }, new[] { 1f, 1, 7, 7 }, new[] { 9f, 3.02f, 3.01f, 0 } };
-		int[][] ranks = { new[] { 2, 3, 4, 1 }, new[] { 1, 2, 4, 3 }, new[] { 4, 3, 1, 2 }, new[] { 1, 2, 3, 4 } };
+		float[][] points = { new[] { 4f, 4, 1, 7 }, new[] { 7f, 7, 1, 1 }, new[] { 1f, 1, 7, 7 }, new[] { 9f, 3.02f, 3.01f, 0 }, new[] { 0f, 0, 0, 0 } };
+		int[][] ranks = { new[] { 2, 3, 4, 1 }, new[] { 1, 2, 4, 3 }, new[] { 4, 3, 1, 2 }, new[] { 1, 2, 3, 4 }, new[] { 1, 4, 2, 3 } };
 		for (int c = 0; c < points.Length; c++)
 		{
 			for (int i = 0; i < 4; i++) teams[i].points = points[c][i];
