@@ -69,13 +69,14 @@ public class Filter_manager : MonoBehaviour
 		width = inImg.width;
 
 		colorIMGs = itc.Texture2D_to_IntArray (inImg);
+		im = new IMGPRO_makeGrayScale ();
 		blackIMG = im.makeGrayScale (colorIMGs, height, width);
 
 		icf.CartoonFilter (blackIMG, colorIMGs, height, width, false);
 		origin_edgeIMG = icf.edgeImg;
 
-		// The grayscale buffer is needed only for edge building and is released before the HSL
-		// conversion.
+		// The grayscale buffer and its converter are needed only for edge building and are released
+		// before the HSL conversion; the next photo makes a new converter.
 		blackIMG = null;
 		im = null;
 		

@@ -60,8 +60,9 @@ public class J_capture : MonoBehaviour {
 			
 		}
 		
-		// The cropped texture replaces the full capture; Apply uploads the set pixels before
-		// returning.
+		// The cropped texture replaces the full capture, which is destroyed; Apply uploads the set
+		// pixels before returning.
+		Destroy(screenShot);
 		screenShot = croppedTexture;
 		screenShot.Apply();
 		

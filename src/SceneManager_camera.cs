@@ -399,6 +399,7 @@ public class SceneManager_camera : MonoBehaviour {
 		
 		AndroidJavaClass javas = new AndroidJavaClass ("com.evergreen.torrotia_android_plugin.plugins");
 		javas.CallStatic ("img_Share_toPath", param);
+		javas.Dispose ();
 		
 		
 		

@@ -128,6 +128,8 @@ public class CameraTests
 			Assert.Equal(556, original.height);
 			Assert.True(Diff(skin, original.GetPixel(100, 278)) < 0.01f);
 			Assert.True(Diff(blue, original.GetPixel(380, 278)) < 0.01f);
+			Scene.StartCoroutine(Get<Filter_manager>("SceneManager").Ready(original));	// Ready again, as for a new photo
+			Setup.Run("wait 1");
 			foreach (string f in new[] { "hulky", "drunken", "alien" })
 			{
 				Setup.Run("click " + f, "wait 1");

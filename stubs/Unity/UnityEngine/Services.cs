@@ -119,7 +119,7 @@ namespace UnityEngine
 	}
 
 	// The device's Java plug-in is not here: calls are logged.
-	public sealed class AndroidJavaClass
+	public sealed class AndroidJavaClass : IDisposable
 	{
 		readonly string className;
 		public AndroidJavaClass(string className) { this.className = className; }
@@ -127,5 +127,6 @@ namespace UnityEngine
 		{
 			Debug.Log("AndroidJavaClass " + className + "." + methodName + "(" + string.Join(", ", args) + ")");
 		}
+		public void Dispose() { }
 	}
 }
